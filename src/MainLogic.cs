@@ -1,0 +1,103 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+
+public class MainLogic : MonoBehaviour
+{
+	Dictionary<int, GameObject> trails = new Dictionary<int, GameObject>();
+	
+	void Update()
+	{
+		if(Input.touchCount == 2){
+			
+			Touch newTouch1 = Input.GetTouch(0);
+			Touch newTouch2 = Input.GetTouch(1);
+			if(newTouch1.phase == TouchPhase.Began && newTouch2.phase == TouchPhase.Began){
+				pinchFinger1 = newTouch1;
+				pinchFinger2 = newTouch2;
+			}			
+			if(newTouch1.phase == TouchPhase.Moved || newTouch2.phase == TouchPhase.Moved ){
+				float pitchDistance = Vector2.Distance(pinchFinger1.position, pinchFinger2.position);
+				
+				float currentDist = Vector2.Distance(newTouch1.position, newTouch2.position);
+				
+				float scale = currentDist / pitchDistance;
+				if(vortex == null){
+					
+					Vector3 firstWorld = Camera.main.ScreenToWorldPoint(pinchFinger1.position);
+					
+					Vector3 secondWorld = Camera.main.ScreenToWorldPoint(pinchFinger2.position);
+					
+					Vector3 center = Vector3.Lerp(firstWorld, secondWorld, 0.5f);
+					
+					vortex = SpecialEffectsScript.MakeVortex(center);
+				}
+				vortex.transform.localScale = Vector3.one * (scale * 1.5f);
+			}
+		}
+		else{
+			if(vortex != null){
+				for(int i = 0; i< 10; i++){
+					ParticleSystem tmp = SpecialEffectsScript.MakeExplosion(vortex.transform.position);
+					tmp.transform.localScale = vortex.transform.localScale;
+				}
+				Destroy(vortex.gameObject);
+			}
+			for(int i = 0; i < Input.touchCount; i++)
+			{
+				Touch newTouch = Input.GetTouch(i);
+				if(newTouch.phase == TouchPhase.Ended && newTouch.tapCount == 1){
+				Vector3 tmp5 = Camera.main.ScreenToWorldPoint(newTouch.position);
+					SpecialEffectsScript.MakeExplosion(tmp5);
+				}
+				
+				else if(newTouch.phase == TouchPhase.Began){
+					if(!trails.ContainsKey(i)) {
+						Vector3 tmp = Camera.main.ScreenToWorldPoint(newTouch.position);
+						tmp.z = 0;
+						GameObject trail = SpecialEffectsScript.MakeTrail(tmp);
+						if(trail != null)
+						{
+							Debug.Log(trail);
+							
+							trails.Add(i, trail);
+						}
+					}
+				}
+				
+				else if(newTouch.phase == TouchPhase.Moved)
+				{
+					if(trails.ContainsKey(i)) {
+						
+						GameObject trail = trails[i];
+						
+						Vector3 curPos = Camera.main.ScreenToWorldPoint(newTouch.position);
+						
+						curPos.z = 0;
+						
+						trail.transform.position = curPos;
+					}
+				}
+				
+				else if(newTouch.phase == TouchPhase.Ended) {
+					if(trails.ContainsKey(i)) {
+						
+						GameObject trail = trails[i];
+						
+						Destroy(trail, trail.GetComponent<TrailRenderer>().time);
+						
+						trails.Remove(i);
+					}
+				}
+			}
+		}
+	}
+	
+	Touch pinchFinger1;
+	
+	Touch pinchFinger2;
+	
+	ParticleSystem vortex;
+
+}

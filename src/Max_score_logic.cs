@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Max_score_logic : MonoBehaviour {
+	public SpriteRenderer ones, tens, hunds;
+	private int left;
+	public Sprite[] numbers;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		left = Game.max_points%100;
+		if(Game.max_points > 99){
+			hunds.enabled = true;
+		}
+		else{
+			hunds.enabled = false;
+		}
+		hunds.sprite = numbers[Game.max_points/100] as Sprite;
+		tens.sprite = numbers[left/10] as Sprite;
+		if(left > 0){
+
+			ones.sprite = numbers[left%10] as Sprite;
+		}
+		else{
+			ones.sprite = numbers[0] as Sprite;
+		}
+	}
+}

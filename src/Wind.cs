@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component does nothing each frame.
+/// </summary>
+public class Wind : MonoBehaviour {
+
+	GameObject ball;
+
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
