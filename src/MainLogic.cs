@@ -80,7 +80,7 @@ public class MainLogic : MonoBehaviour
 					}
 				}
 				
-				else if(newTouch.phase == TouchPhase.Ended) {
+				if(newTouch.phase == TouchPhase.Ended) {
 					if(trails.ContainsKey(i)) {
 						
 						GameObject trail = trails[i];
