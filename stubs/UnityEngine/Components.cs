@@ -15,7 +15,6 @@ namespace UnityEngine
 	{
 		Vector3[] positions = new Vector3[2];
 		public int sortingOrder;
-		public int positionCount { get { return positions.Length; } }
 		public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
 		public Vector3 GetPosition(int index) { return positions[index]; }
