@@ -48,8 +48,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 800;
-		public static int height { get; internal set; } = 480;
+		public static int width { get; } = 800;
+		public static int height { get; } = 480;
 	}
 
 	public static class Debug

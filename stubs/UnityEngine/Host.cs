@@ -17,7 +17,6 @@ namespace UnityEngine
 		// The objects of the scene, in the order they joined it.
 		public static List<GameObject> Scene() { return scene.FindAll(go => go.activeInHierarchy); }
 
-		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		public static void SetPersistentDataPath(string path) { Application.persistentDataPath = path; }
 
 		// A registered prefab stays out of the scene; Resources.Load returns it.
