@@ -65,7 +65,7 @@ public class Ball_logic : MonoBehaviour {
     void OnTriggerEnter2D(Collider2D obj)
     {
         // trigger is 0 at first, 1 after passing Upper_trigger, and -1 after reaching Down_trigger
-        // first. The -1 state also stops a later upper pass from counting.
+        // first or after a score. The -1 state also stops a later pass from counting.
         if (obj.name == "Upper_trigger" && trigger == 0)
         {
             trigger = 1;
@@ -80,7 +80,7 @@ public class Ball_logic : MonoBehaviour {
             }
             if (trigger == 1)
             {
-            
+                trigger = -1;
 
 
                 if (Game.mode == Game.Modes.SCORE)

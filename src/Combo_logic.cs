@@ -25,10 +25,10 @@ public class Combo_logic : MonoBehaviour {
 	void Update () {
         if (Game.mode == Game.Modes.SCORE)
         {
-            // Splits combo into digit sprites. For example, 27 gives tens 2 and ones 7. numbers
-            // must hold the digits 0 to 9.
+            // Splits combo into digit sprites. For example, 27 gives tens 2 and ones 7; from 100 up
+            // only the last two digits show. numbers must hold the digits 0 to 9.
             n_ones = Jumper.combo % 10;
-            n_tens = Jumper.combo / 10;
+            n_tens = Jumper.combo / 10 % 10;
 
             ones.sprite = numbers[n_ones];
             tens.sprite = numbers[n_tens];

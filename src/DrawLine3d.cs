@@ -23,7 +23,7 @@ public class DrawLine3d : MonoBehaviour
 
     void Update()
     {
-        if (counter < dist)
+        if (counter < 1)
         {
             // The step is per frame. At speed 6 counter needs about 60 frames to reach 1, where
             // Lerp clamps it.

@@ -13,7 +13,7 @@ public class MainLogic : MonoBehaviour
 			
 			Touch newTouch1 = Input.GetTouch(0);
 			Touch newTouch2 = Input.GetTouch(1);
-			if(newTouch1.phase == TouchPhase.Began && newTouch2.phase == TouchPhase.Began){
+			if(newTouch1.phase == TouchPhase.Began || newTouch2.phase == TouchPhase.Began){
 				pinchFinger1 = newTouch1;
 				pinchFinger2 = newTouch2;
 			}			
@@ -53,7 +53,7 @@ public class MainLogic : MonoBehaviour
 				}
 				
 				else if(newTouch.phase == TouchPhase.Began){
-					if(!trails.ContainsKey(i)) {
+					if(!trails.ContainsKey(newTouch.fingerId)) {
 						Vector3 tmp = Camera.main.ScreenToWorldPoint(newTouch.position);
 						tmp.z = 0;
 						GameObject trail = SpecialEffectsScript.MakeTrail(tmp);
@@ -61,16 +61,16 @@ public class MainLogic : MonoBehaviour
 						{
 							Debug.Log(trail);
 							
-							trails.Add(i, trail);
+							trails.Add(newTouch.fingerId, trail);
 						}
 					}
 				}
 				
 				else if(newTouch.phase == TouchPhase.Moved)
 				{
-					if(trails.ContainsKey(i)) {
+					if(trails.ContainsKey(newTouch.fingerId)) {
 						
-						GameObject trail = trails[i];
+						GameObject trail = trails[newTouch.fingerId];
 						
 						Vector3 curPos = Camera.main.ScreenToWorldPoint(newTouch.position);
 						
@@ -81,13 +81,13 @@ public class MainLogic : MonoBehaviour
 				}
 				
 				if(newTouch.phase == TouchPhase.Ended) {
-					if(trails.ContainsKey(i)) {
+					if(trails.ContainsKey(newTouch.fingerId)) {
 						
-						GameObject trail = trails[i];
+						GameObject trail = trails[newTouch.fingerId];
 						
 						Destroy(trail, trail.GetComponent<TrailRenderer>().time);
 						
-						trails.Remove(i);
+						trails.Remove(newTouch.fingerId);
 					}
 				}
 			}

@@ -45,7 +45,7 @@ public class OptionUp : MonoBehaviour {
 		if(type == -2){
 			River.food_add --;
 		}
-		if(type == -3){
+		if(type == -3 && River.points_lvl > 1){
 			River.points_lvl --;
 		}
 		if(type == -4){
@@ -63,7 +63,7 @@ public class OptionUp : MonoBehaviour {
 		if(type == -20){
 			River.food_add -=10;
 		}
-		if(type == -30){
+		if(type == -30 && River.points_lvl > 10){
 			River.points_lvl -=10;
 		}
 		if(type == -40){

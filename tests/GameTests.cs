@@ -60,16 +60,18 @@ public class GameTests {
 		Assert.True(Ball.rigidbody2D.velocity.x > x);
 		Do("wait 0.6");
 		Assert.Equal(Jumper.States.waiting, Jumper.state);
+		Jumper.points = 30;
 		Do("tap jumper");
 		Assert.Equal(Jumper.States.drawing, Jumper.state);
 		Assert.False(Find<SpriteRenderer>("life4").enabled);
 	}
 
 	[Fact]
-	public void G3_the_ball_through_the_hoop_scores() {
+	public void G3_the_ball_through_the_hoop_scores_once() {
 		Playing();
 		Do("hit ball basket 5");
 		Do("hoop");
+		Do("trigger Down_trigger");
 		Assert.Equal(new[] { 1, 1, 6, 0 }, new[] { Jumper.points, Jumper.combo, Jumper.live, Jumper.clean });
 		Assert.Equal(new[] { 1, 1, 1 }, new[] { global::Game.hits, global::Game.total_hits, global::Game.total_points });
 		Assert.True(Find<AudioSource>("basket").isPlaying);
@@ -110,9 +112,11 @@ public class GameTests {
 		Assert.False(Find<SpriteRenderer>("max_combo_hunds").enabled);
 		Do("tap play");
 		Jumper.points = 99;
+		Jumper.combo = 105;
 		Ball.transform.position = new Vector3(4, 7, 0);
 		Do("wait 0.02");
 		Assert.False(Find<SpriteRenderer>("hunds").enabled);
+		Assert.Equal("05", Find<SpriteRenderer>("combo_tens").sprite.name + Find<SpriteRenderer>("combo_ones").sprite.name);
 		Assert.Equal(Ball.transform.position, GameObject.Find("ball_light").transform.position);
 	}
 

@@ -23,6 +23,20 @@ public class EffectsTests {
 		var bursts = Host.Scene().FindAll(go => go.name == "explosion(Clone)");
 		Assert.Equal(10, bursts.Count);
 		Assert.Equal(4.5f, bursts[0].transform.localScale.x, 3);
+
+		// Most pinches: the second finger lands a frame after the first.
+		Touch first = new Touch { position = Camera.main.WorldToScreenPoint(new Vector3(-2, 5, 0)), phase = TouchPhase.Began };
+		Touch second = new Touch { position = Camera.main.WorldToScreenPoint(new Vector3(2, 5, 0)), phase = TouchPhase.Began, fingerId = 1 };
+		Host.SetInput(new[] { first });
+		Host.Frame(Program.frame);
+		first.phase = TouchPhase.Stationary;
+		Host.SetInput(new[] { first, second });
+		Host.Frame(Program.frame);
+		second.phase = TouchPhase.Moved;
+		second.position = Camera.main.WorldToScreenPoint(new Vector3(6, 5, 0));
+		Host.SetInput(new[] { first, second });
+		Host.Frame(Program.frame);
+		Assert.Equal(3f, GameObject.Find("vortex(Clone)").transform.localScale.x, 3);
 	}
 
 	[Fact]
@@ -178,7 +192,9 @@ public class RiverTests {
 		Do("tap food_add-10");
 		Do("tap max_hunger+10");
 		Do("tap speed_up");
-		Assert.Equal(new[] { 12, 20, 110 }, new[] { River.start_speed, River.food_add, River.max_hunger });
+		for (int i = 0; i < 3; i++)
+			Do("tap points_lvl-10");
+		Assert.Equal(new[] { 12, 20, 110, 10 }, new[] { River.start_speed, River.food_add, River.max_hunger, River.points_lvl });
 		Assert.Equal("12 20 110", Find<TextMesh>("start_speed").text + " " + Find<TextMesh>("food_add").text + " " + Find<TextMesh>("max_hunger").text);
 		Do("tap start");
 		Assert.True(GameObject.Find("Options") == null && GameObject.Find("River") != null);

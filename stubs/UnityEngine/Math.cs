@@ -55,6 +55,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random generator = new System.Random();
-		public static int Range(int min, int max) { return generator.Next(min, max); }
+		// As in Unity, a min above max swaps the two and never throws: min still included, max not.
+		public static int Range(int min, int max) { return min > max ? generator.Next(max, min) + 1 : generator.Next(min, max); }
 	}
 }

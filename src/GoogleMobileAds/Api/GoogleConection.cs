@@ -23,13 +23,14 @@ public class GoogleConection : MonoBehaviour
 {
     static InterstitialAd interstitial_big;
     static AdRequest request_big;
+    BannerView top_banner;
 
 
 	// Use this for initialization
 	void Start () 
     {
-	    // The banner is a local, so only the interstitial stays reachable after Start.
-	    BannerView top_banner = new BannerView("YOUR_BANNER_AD_UNIT_ID",
+	    // The banner lives as long as this scene; OnDestroy removes it.
+	    top_banner = new BannerView("YOUR_BANNER_AD_UNIT_ID",
         AdSize.Banner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         top_banner.LoadAd(request);
@@ -39,6 +40,11 @@ public class GoogleConection : MonoBehaviour
         request_big = new AdRequest.Builder().Build();
         interstitial_big.LoadAd(request_big);
 	}
+
+    void OnDestroy()
+    {
+        top_banner.Destroy();
+    }
 
     /// <summary>
     /// Loads a new interstitial rather than a banner. An interstitial shows only once, so each show

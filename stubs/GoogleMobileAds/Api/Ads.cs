@@ -34,6 +34,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		public void LoadAd(AdRequest request) { Debug.Log(size + " " + unit_id + " shown at " + position); }
+		public void Destroy() { Debug.Log(size + " " + unit_id + " removed"); }
 	}
 
 	public class InterstitialAd
