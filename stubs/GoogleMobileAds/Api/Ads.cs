@@ -1,5 +1,5 @@
-// Stand-in for the mobile ads plugin (not the plugin itself): no ad service is reached; a shown ad is
-// printed through Debug.Log.
+// Stand-in for the mobile ads plugin (not the plugin itself): no ad service is reached; a shown ad, or a
+// removed banner, is printed through Debug.Log.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
