@@ -28,7 +28,7 @@ public class Jumper : MonoBehaviour {
 	public GameObject[] traject;
 	public SpriteRenderer[] lives;
 	public static int live;
-	private bool gifitz;
+	private bool giftiz;
 	private bool draw = true;
 
 	private GameObject player;
@@ -44,7 +44,7 @@ public class Jumper : MonoBehaviour {
 	public AudioSource music;
 	// Use this for initialization
 	void Start () {
-		gifitz = false;
+		giftiz = false;
 		timer = 0;
 		live = 5;
 		lineRender = GetComponent<LineRenderer> ();
@@ -217,7 +217,6 @@ public class Jumper : MonoBehaviour {
 		else {
 			iMaxFrames = 0;
 		}
-		LineRenderer lRend = this.gameObject.GetComponent<LineRenderer>();
 		Vector2 pos = startPos;
 		Vector2 velocity = startVelocity;
 		Vector2 gravity= new Vector2(Physics.gravity.x, Physics.gravity.y);
@@ -279,10 +278,10 @@ public class Jumper : MonoBehaviour {
 			for(int i = 0; i<10; i++){
 				traject [i].transform.position = new Vector2(0, -100);
 			}
-			GameObject shoulder = GameObject.Find("right_forearm");
-			shoulder.GetComponent<HingeJoint2D>().enabled = false;
-			GameObject left_shoulder = GameObject.Find("left_forearm");
-			left_shoulder.GetComponent<HingeJoint2D>().enabled = false;
+			GameObject right_forearm = GameObject.Find("right_forearm");
+			right_forearm.GetComponent<HingeJoint2D>().enabled = false;
+			GameObject left_forearm = GameObject.Find("left_forearm");
+			left_forearm.GetComponent<HingeJoint2D>().enabled = false;
 			ball.transform.parent = null;
 			ball_light.transform.parent = null;
 			ball.rigidbody2D.mass = 1;
@@ -294,13 +293,13 @@ public class Jumper : MonoBehaviour {
 			if(draw){
 				ball.rigidbody2D.velocity = new Vector2(0f, 0f);
 				ball.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*140);	
-				shoulder.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*5);	
-				left_shoulder.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*5);
+				right_forearm.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*5);	
+				left_forearm.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*5);
 				circle.SetActive(false);
 			} else {
 				ball.rigidbody2D.AddForce(new Vector2(vec.x - ball.transform.position.x, vec.y - ball.transform.position.y)*100);
-				shoulder.rigidbody2D.AddForce(new Vector2(vec.x - ball.transform.position.x, vec.y - ball.transform.position.y)*5);	
-				left_shoulder.rigidbody2D.AddForce(new Vector2(vec.x - ball.transform.position.x, vec.y - ball.transform.position.y)*5);
+				right_forearm.rigidbody2D.AddForce(new Vector2(vec.x - ball.transform.position.x, vec.y - ball.transform.position.y)*5);	
+				left_forearm.rigidbody2D.AddForce(new Vector2(vec.x - ball.transform.position.x, vec.y - ball.transform.position.y)*5);
 			}
 			if(draw){
 				lineRender.SetVertexCount(0);
@@ -392,9 +391,9 @@ public class Jumper : MonoBehaviour {
 			menu.SetActive(true);
 			Game.next_banner--;
 			if(max_points > 5){
-				gifitz = true;
+				giftiz = true;
 			}
-			if(gifitz){
+			if(giftiz){
 				GiftizBinding.missionComplete();
 			}
 			if(Game.next_banner == 0){
