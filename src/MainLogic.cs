@@ -18,11 +18,11 @@ public class MainLogic : MonoBehaviour
 				pinchFinger2 = newTouch2;
 			}			
 			if(newTouch1.phase == TouchPhase.Moved || newTouch2.phase == TouchPhase.Moved ){
-				float pitchDistance = Vector2.Distance(pinchFinger1.position, pinchFinger2.position);
+				float pinchDistance = Vector2.Distance(pinchFinger1.position, pinchFinger2.position);
 				
 				float currentDist = Vector2.Distance(newTouch1.position, newTouch2.position);
 				
-				float scale = currentDist / pitchDistance;
+				float scale = currentDist / pinchDistance;
 				if(vortex == null){
 					
 					Vector3 firstWorld = Camera.main.ScreenToWorldPoint(pinchFinger1.position);
@@ -39,8 +39,8 @@ public class MainLogic : MonoBehaviour
 		else{
 			if(vortex != null){
 				for(int i = 0; i< 10; i++){
-					ParticleSystem tmp = SpecialEffectsScript.MakeExplosion(vortex.transform.position);
-					tmp.transform.localScale = vortex.transform.localScale;
+					ParticleSystem explosion = SpecialEffectsScript.MakeExplosion(vortex.transform.position);
+					explosion.transform.localScale = vortex.transform.localScale;
 				}
 				Destroy(vortex.gameObject);
 			}
@@ -48,15 +48,14 @@ public class MainLogic : MonoBehaviour
 			{
 				Touch newTouch = Input.GetTouch(i);
 				if(newTouch.phase == TouchPhase.Ended && newTouch.tapCount == 1){
-				Vector3 tmp5 = Camera.main.ScreenToWorldPoint(newTouch.position);
-					SpecialEffectsScript.MakeExplosion(tmp5);
+					SpecialEffectsScript.MakeExplosion(Camera.main.ScreenToWorldPoint(newTouch.position));
 				}
 				
 				else if(newTouch.phase == TouchPhase.Began){
 					if(!trails.ContainsKey(newTouch.fingerId)) {
-						Vector3 tmp = Camera.main.ScreenToWorldPoint(newTouch.position);
-						tmp.z = 0;
-						GameObject trail = SpecialEffectsScript.MakeTrail(tmp);
+						Vector3 startPos = Camera.main.ScreenToWorldPoint(newTouch.position);
+						startPos.z = 0;
+						GameObject trail = SpecialEffectsScript.MakeTrail(startPos);
 						if(trail != null)
 						{
 							Debug.Log(trail);
