@@ -37,7 +37,7 @@ public class Ball_choose : MonoBehaviour {
     {
         if (ball_n > 0)
         {
-            GameObject new_ball = Instantiate(Resources.Load("CURRENT", typeof(GameObject)), new Vector2(29.0f, -11.0f), new Quaternion(0, 0, 0, 0)) as GameObject;
+            Instantiate(Resources.Load("CURRENT", typeof(GameObject)), new Vector2(29.0f, -11.0f), new Quaternion(0, 0, 0, 0));
             speed = -60;
             ball_n--;
         }
@@ -49,7 +49,7 @@ public class Ball_choose : MonoBehaviour {
         // entries.
         if (ball_n < 30)
         {
-            GameObject new_ball = Instantiate(Resources.Load("CURRENT", typeof(GameObject)), new Vector2(-29.0f, -11.0f), new Quaternion(0, 0, 0, 0)) as GameObject;
+            Instantiate(Resources.Load("CURRENT", typeof(GameObject)), new Vector2(-29.0f, -11.0f), new Quaternion(0, 0, 0, 0));
             speed = 60;
             ball_n++;
         }

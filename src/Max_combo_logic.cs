@@ -18,14 +18,14 @@ public class Max_combo_logic : MonoBehaviour {
 		else{
 			hunds.enabled = false;
 		}
-		hunds.sprite = numbers[Game.max_combo/100] as Sprite;
-		tens.sprite = numbers[left/10] as Sprite;
+		hunds.sprite = numbers[Game.max_combo/100];
+		tens.sprite = numbers[left/10];
 		if(left > 0){
 			
-			ones.sprite = numbers[left%10] as Sprite;
+			ones.sprite = numbers[left%10];
 		}
 		else{
-			ones.sprite = numbers[0] as Sprite;
+			ones.sprite = numbers[0];
 		}
 	}
 }
