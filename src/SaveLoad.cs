@@ -25,32 +25,19 @@ public static class SaveLoad {
 		BinaryFormatter bf = new BinaryFormatter ();
 		FileStream file = File.Create (Application.persistentDataPath + "/savedGames_v1.gd");
 		
-		int max_combo1 = Game.max_combo;
-		int max_points1 = Game.max_points;
-		int max_clean1 = Game.max_clean;
-		int total_points1 = Game.total_points;
-		int total_clean1 = Game.total_clean;
-		bool music1 = Game.music;
-		bool sound1 = Game.sound;
-        // Game.balls_opened must hold at least 50 entries.
-        bool[] balls_opened1 = new bool[50];
-		for (int i = 0; i < 50; i++) {
-			balls_opened1[i] = Game.balls_opened[i];
-		}
-        int current_ball1 = Game.current_ball;
-		
 		// Order: five ints, music, sound, 50 ball flags, current ball. Load reads the same order.
-		bf.Serialize (file, max_combo1);
-		bf.Serialize (file, max_points1);
-		bf.Serialize (file, max_clean1);
-		bf.Serialize (file, total_points1);
-		bf.Serialize (file, total_clean1);
-		bf.Serialize (file, music1);
-		bf.Serialize (file, sound1);
+		bf.Serialize (file, Game.max_combo);
+		bf.Serialize (file, Game.max_points);
+		bf.Serialize (file, Game.max_clean);
+		bf.Serialize (file, Game.total_points);
+		bf.Serialize (file, Game.total_clean);
+		bf.Serialize (file, Game.music);
+		bf.Serialize (file, Game.sound);
+        // Game.balls_opened must hold at least 50 entries.
 		for (int i = 0; i < 50; i++) {
-			bf.Serialize (file, balls_opened1[i]);
+			bf.Serialize (file, Game.balls_opened[i]);
 		}
-		bf.Serialize (file, current_ball1);
+		bf.Serialize (file, Game.current_ball);
 		
 		file.Close ();
 	}
