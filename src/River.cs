@@ -165,22 +165,22 @@ public class River : MonoBehaviour {
     }
     
     void CreateObject() {
-        GameObject gameObject;
+        GameObject new_object;
         // Range(0, 5) with int arguments gives 0..4, so food has a 3 in 5 chance.
         int rnd = Random.Range(0, 5);
         // After three trash in a row food is forced, so at most three trash come in a row.
         if (rnd < 3 || trash_count == 3) {
-            gameObject = Instantiate(food, transform.position, transform.rotation) as GameObject;
+            new_object = Instantiate(food, transform.position, transform.rotation) as GameObject;
             // The name is the only marker the accept and discard checks use.
-            gameObject.name = "Food";
+            new_object.name = "Food";
             trash_count = 0;
         }
         else {
-            gameObject = Instantiate(trash, transform.position, transform.rotation) as GameObject;
-            gameObject.name = "Trash";
+            new_object = Instantiate(trash, transform.position, transform.rotation) as GameObject;
+            new_object.name = "Trash";
             trash_count++;
         }
-        objects.Add(gameObject);
+        objects.Add(new_object);
     }
     
     void OnTouchDown(Vector3 vec) {
