@@ -52,5 +52,5 @@ public class Game
     /// <summary>
     /// GoogleMarket sets this back to 1 on first login.
     /// </summary>
-    static public int next_banner = 1;
+    static public int next_interstitial = 1;
 }

@@ -15,7 +15,7 @@ public class GoogleMarket : MonoBehaviour {
         if (!Game.login)
         {
             Game.login = true;
-            Game.next_banner = 1;
+            Game.next_interstitial = 1;
 
             // Activate the Google Play Games platform
             PlayGamesPlatform.Activate();

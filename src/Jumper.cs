@@ -389,19 +389,19 @@ public class Jumper : MonoBehaviour {
 			Game.hits = 0;
 			Game.mode = Game.Modes.MENU;
 			menu.SetActive(true);
-			Game.next_banner--;
+			Game.next_interstitial--;
 			if(max_points > 5){
 				giftiz = true;
 			}
 			if(giftiz){
 				GiftizBinding.missionComplete();
 			}
-			if(Game.next_banner == 0){
-				GoogleConection.ShowBanner();
-				Game.next_banner = 2;
+			if(Game.next_interstitial == 0){
+				GoogleConection.ShowInterstitial();
+				Game.next_interstitial = 2;
 			}
 			else{
-				GoogleConection.CreateBanner();
+				GoogleConection.CreateInterstitial();
 			}
 		}
 	}

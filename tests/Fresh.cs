@@ -19,7 +19,7 @@ static class Fresh {
 		foreach (var field in typeof(global::Game).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public))
 			field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
 		global::Game.sound = global::Game.music = true;
-		global::Game.next_banner = 1;
+		global::Game.next_interstitial = 1;
 		Ball_choose.ball_n = 0;
 		Time.timeScale = 1;
 		Time.fixedDeltaTime = 0.02f;

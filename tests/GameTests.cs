@@ -293,7 +293,7 @@ public class GameTests {
 		Scene("ghetto_new");
 		Assert.True(Logged("PlayGamesPlatform: local user signed in"));
 		Assert.True(Logged("Banner YOUR_BANNER_AD_UNIT_ID shown at Top"));
-		GoogleConection.ShowBanner();
+		GoogleConection.ShowInterstitial();
 		Assert.True(Logged("Interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown"));
 		Host.log.Clear();
 		Program.Start("ghetto_new");

@@ -47,19 +47,18 @@ public class GoogleConection : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads a new interstitial rather than a banner. An interstitial shows only once, so each show
-    /// needs a fresh load.
+    /// An interstitial shows only once, so each show needs a fresh load.
     /// </summary>
-    public static void CreateBanner()
+    public static void CreateInterstitial()
     {
         interstitial_big = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
         request_big = new AdRequest.Builder().Build();
         interstitial_big.LoadAd(request_big);
     }
 
-    public static void ShowBanner()
+    public static void ShowInterstitial()
     {
-        // Does nothing until the ad has loaded. Start or CreateBanner must run first, or
+        // Does nothing until the ad has loaded. Start or CreateInterstitial must run first, or
         // interstitial_big is null.
         if (interstitial_big.IsLoaded())
         {
