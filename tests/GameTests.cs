@@ -16,7 +16,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G1_play_hides_the_menu_and_starts_a_score_game() {
+	public void Play_hides_the_menu_and_starts_a_score_game() {
 		Fresh.Game();
 		global::Game.mode = global::Game.Modes.MENU;
 		Jumper.points = 7;
@@ -29,7 +29,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G2_a_drag_jumps_and_a_touch_in_the_air_slows_time_and_throws() {
+	public void A_drag_jumps_and_a_touch_in_the_air_slows_time_and_throws() {
 		Playing();
 		Assert.Equal(Jumper.States.drawing, Jumper.state);
 		Do("down 0 0");
@@ -67,7 +67,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G3_the_ball_through_the_hoop_scores_once() {
+	public void The_ball_through_the_hoop_scores_once() {
 		Playing();
 		Do("hit ball basket 5");
 		Do("hoop");
@@ -78,7 +78,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G3_rules_a_clean_shot_doubles_down_first_never_scores_other_modes_raise_combo() {
+	public void A_clean_shot_doubles_down_first_never_scores_other_modes_raise_combo() {
 		Playing();
 		Do("hoop");
 		Assert.Equal(new[] { 2, 1, 7, 1, 1 }, new[] { Jumper.points, Jumper.combo, Jumper.live, Jumper.clean, global::Game.total_clean });
@@ -98,7 +98,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G4_the_hud_shows_points_combo_bests_and_the_ball_light() {
+	public void The_hud_shows_points_combo_bests_and_the_ball_light() {
 		Fresh.Game();
 		Jumper.points = 123;
 		Jumper.combo = 27;
@@ -121,7 +121,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G5_a_best_is_kept_reported_and_saved_when_a_streak_ends() {
+	public void A_best_is_kept_reported_and_saved_when_a_streak_ends() {
 		Playing();
 		Throw();
 		Do("hoop");
@@ -144,7 +144,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G5_rules_clean_and_points_achievements() {
+	public void The_clean_and_points_achievements_come_at_10_clean_and_50_points() {
 		Playing();
 		global::Game.max_clean = 10;
 		global::Game.max_points = 50;
@@ -161,7 +161,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G6_game_over_returns_the_menu_and_shows_the_ad_every_other_time() {
+	public void Game_over_returns_the_menu_and_shows_the_ad_every_other_time() {
 		Playing();
 		global::Game.hits = 1;
 		global::Game.throws = 1;
@@ -187,7 +187,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G6_rules_not_half_the_hits_keeps_ball_15_locked() {
+	public void Not_half_the_hits_keeps_ball_15_locked() {
 		Playing();
 		LastThrow();
 		Assert.Equal(global::Game.Modes.MENU, global::Game.mode);
@@ -195,7 +195,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G7_home_ends_the_game_at_once() {
+	public void Home_ends_the_game_at_once() {
 		Playing();
 		Do("tap house");
 		Assert.True(GameObject.Find("menu") != null);
@@ -205,7 +205,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G8_hits_sound_the_head_unlocks_ball_13_and_the_basket_shakes() {
+	public void Hits_sound_the_head_unlocks_ball_13_and_the_basket_shakes() {
 		Playing();
 		Do("hit ball border 5");
 		Assert.True(Find<AudioSource>("ball").isPlaying);
@@ -222,7 +222,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G8_rules_sound_gaps_slow_hits_and_sound_off() {
+	public void Hit_sounds_keep_their_gaps_and_slow_hits_or_sound_off_are_silent() {
 		Playing();
 		AudioSource ball = Find<AudioSource>("ball"), player = Find<AudioSource>("black(Clone)");
 		Do("hit ball border 5");
@@ -254,7 +254,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G9_sound_and_music_toggles() {
+	public void Sound_and_music_toggles() {
 		Fresh.Game();
 		Do("tap sound");
 		Assert.False(Find<SpriteRenderer>("sound_on").enabled);
@@ -268,7 +268,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G10_help_shows_on_the_first_launch_and_on_its_button() {
+	public void Help_shows_on_the_first_launch_and_on_its_button() {
 		Scene("ghetto_new");
 		Assert.True(GameObject.Find("help1") != null);
 		Do("tap help");
@@ -280,7 +280,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G11_the_buttons_open_the_platforms_boards() {
+	public void The_board_buttons_open_the_platforms_boards() {
 		Fresh.Game();
 		Do("tap leaderboard");
 		Assert.True(Logged("PlayGamesPlatform leaderboards"));
@@ -289,7 +289,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G12_sign_in_once_a_session_and_the_ads_at_start() {
+	public void Sign_in_once_a_session_and_the_ads_at_start() {
 		Scene("ghetto_new");
 		Assert.True(Logged("PlayGamesPlatform: local user signed in"));
 		Assert.True(Logged("Banner YOUR_BANNER_AD_UNIT_ID shown at Top"));
@@ -302,7 +302,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G13_the_scene_buttons() {
+	public void The_scene_buttons() {
 		Fresh.Game();
 		Do("tap balls");
 		Assert.Equal("ball_choose_screen", Application.loadedLevelName);

@@ -4,7 +4,7 @@ using static Fresh;
 
 public class EffectsTests {
 	[Fact]
-	public void G14_a_tap_bursts_a_finger_draws_a_trail_and_a_pinch_makes_a_vortex() {
+	public void A_tap_bursts_a_finger_draws_a_trail_and_a_pinch_makes_a_vortex() {
 		Fresh.Game();
 		Do("tap house");
 		Assert.True(GameObject.Find("explosion(Clone)") != null);
@@ -40,7 +40,7 @@ public class EffectsTests {
 	}
 
 	[Fact]
-	public void G15_the_line_grows_from_origin_to_distanation() {
+	public void The_line_grows_from_origin_to_distanation() {
 		Fresh.Game();
 		LineRenderer line = Find<LineRenderer>("line");
 		float x = line.GetPosition(1).x;
@@ -60,7 +60,7 @@ public class BallChooserTests {
 	}
 
 	[Fact]
-	public void B1_the_carousel_slides_and_a_locked_ball_only_sounds() {
+	public void The_carousel_slides_and_a_locked_ball_only_sounds() {
 		Fresh.Game();
 		Do("tap balls");
 		Do("tap next");
@@ -82,7 +82,7 @@ public class BallChooserTests {
 	}
 
 	[Fact]
-	public void B1_rules_the_index_stays_within_0_to_30() {
+	public void The_carousel_index_stays_within_0_to_30() {
 		Fresh.Game();
 		Do("tap balls");
 		Do("tap prev");
@@ -95,7 +95,7 @@ public class BallChooserTests {
 	}
 
 	[Fact]
-	public void B2_the_chosen_ball_is_the_skin_in_the_game() {
+	public void The_chosen_ball_is_the_skin_in_the_game() {
 		Fresh.Game();
 		Do("tap balls");
 		Do("tap next");
@@ -116,7 +116,7 @@ public class RiverTests {
 	}
 
 	[Fact]
-	public void R1_hunger_rises_food_feeds_and_accepted_trash_ends_the_river() {
+	public void Hunger_rises_food_feeds_and_accepted_trash_ends_the_river() {
 		Scene("option");
 		River river = Find<River>("River");
 		float hunger = river.hunger;
@@ -143,7 +143,7 @@ public class RiverTests {
 	}
 
 	[Fact]
-	public void R1_rules_speed_cap_levels_short_swipes_keys_three_trash_at_most_and_hunger_over_max() {
+	public void River_rules_speed_cap_levels_short_swipes_keys_three_trash_at_most_and_hunger_over_max() {
 		Scene("option");
 		River river = Find<River>("River");
 		river.lvl = 1;
@@ -184,7 +184,7 @@ public class RiverTests {
 	}
 
 	[Fact]
-	public void R2_options_change_the_settings_and_the_river_restarts_with_them() {
+	public void Options_change_the_settings_and_the_river_restarts_with_them() {
 		Scene("option");
 		Find<River>("River").hunger = 200;
 		Do("wait 0.02");
