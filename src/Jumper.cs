@@ -168,8 +168,7 @@ public class Jumper : MonoBehaviour {
 	
 	void OnTouchStay(Vector3 vec){
 		if(state == States.drawing){
-			Vector2 tmp = new Vector2 (vec.x, vec.y);
-			force_vector = tmp-first_touch;
+			force_vector = new Vector2 (vec.x, vec.y)-first_touch;
 			if(force_vector.magnitude > 15){
 				force_vector.Normalize();
 				force_vector *= 15;
@@ -181,8 +180,7 @@ public class Jumper : MonoBehaviour {
 			}
 		}
 		else if(state == States.jumping){
-			Vector2 tmp = new Vector2 (vec.x, vec.y);
-			force_vector = tmp-first_touch;
+			force_vector = new Vector2 (vec.x, vec.y)-first_touch;
 			if(force_vector.magnitude > 15){
 				force_vector.Normalize();
 				force_vector *= 15;
@@ -249,8 +247,8 @@ public class Jumper : MonoBehaviour {
 	void OnTouchUp(Vector3 vec){
 		if(state == States.drawing){
 			if(draw){
-				player.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*70);
-				ball.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*4);	
+				player.rigidbody2D.AddForce(force_vector*70);
+				ball.rigidbody2D.AddForce(force_vector*4);	
 				circle.SetActive(false);
 			} else {
 				player.rigidbody2D.AddForce(new Vector2(last_touch.x - player.transform.position.x, last_touch.y - player.transform.position.y)*50);
@@ -292,9 +290,9 @@ public class Jumper : MonoBehaviour {
 			}
 			if(draw){
 				ball.rigidbody2D.velocity = new Vector2(0f, 0f);
-				ball.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*140);	
-				right_forearm.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*5);	
-				left_forearm.rigidbody2D.AddForce(new Vector2(force_vector.x, force_vector.y)*5);
+				ball.rigidbody2D.AddForce(force_vector*140);	
+				right_forearm.rigidbody2D.AddForce(force_vector*5);	
+				left_forearm.rigidbody2D.AddForce(force_vector*5);
 				circle.SetActive(false);
 			} else {
 				ball.rigidbody2D.AddForce(new Vector2(vec.x - ball.transform.position.x, vec.y - ball.transform.position.y)*100);
